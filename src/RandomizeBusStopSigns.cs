@@ -22,6 +22,6 @@ public class RandomizeBusStopSigns : MonoBehaviour
         GameObject sign = Instantiate(signPrefab, signSpawnpoint.transform.position, Quaternion.Euler(0f, 0f, 0f));
         // Random.Range with int bounds excludes the maximum, so any index in the array can be
         // picked; an empty array throws.
-        sign.gameObject.GetComponent<Renderer>().material = signs[Random.Range(0, signs.Length)];
+        sign.GetComponent<Renderer>().material = signs[Random.Range(0, signs.Length)];
     }
 }
