@@ -24,7 +24,7 @@ public class PurchaseStructure : MonoBehaviour
     }
 
     /// <summary>
-    /// Blocker is shown with the shop, presumably to catch clicks behind it while browsing.
+    /// Blocker is shown with the shop to catch clicks behind it while browsing.
     /// </summary>
     public void openShop()
     {
